@@ -9,7 +9,7 @@ namespace Agilent.SAPhysics.PowerRanging
    /// The results of power ranging for amplitude accuracy and distortion
    /// </summary>
    [Serializable]
-   public class AttenuationFrontEndSetup : Interfaces.PhysicsObjects.IFrontEndSetup, ISerializable, ICloneable
+   public class AttenuationFrontEndSetup : IFrontEndSetup, ISerializable, ICloneable
    {
       double m_Frequency;
       double m_InputPower;
