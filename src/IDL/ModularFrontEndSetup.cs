@@ -226,10 +226,7 @@ namespace Agilent.SAPhysics.PowerRanging
                 else
                 {
                     string[] ids = value.Split(',');
-                    if (this.ExtAmpCorIDs == null || this.ExtAmpCorIDs.Length != ids.Length)
-                    {
-                        this.m_ExtAmpCorIDs = new string[ids.Length];
-                    }
+                    this.m_ExtAmpCorIDs = new string[ids.Length];
                     for (int i = 0; i < this.ExtAmpCorIDs.Length; i++)
                     {
                         if (ids[i] == null || ids[i].Length == 0)

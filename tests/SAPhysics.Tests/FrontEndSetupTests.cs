@@ -141,6 +141,10 @@ namespace SAPhysics.Tests
                 Assert.Equal(setup, clone);
                 Assert.Equal(setup.GetHashCode(), clone.GetHashCode());
             }
+
+            ModularFrontEndSetup modular = Setups.Modular("EAC1");
+            ((ModularFrontEndSetup)modular.Clone()).ParsePropertyFromString("ExtAmpCorIDs", "EAC2");
+            Assert.Equal(Setups.Modular("EAC1"), modular);
         }
 
         [Fact]
