@@ -138,7 +138,7 @@ namespace Agilent.SAPhysics.PowerRanging
             else if (name == "FrontEndGain")
                 this.m_FrontEndGain = double.Parse(value);
             else if (name == "RangingMode")
-                this.m_RangingMode = (PowerRangingMode)PowerRangingMode.Parse(typeof(PowerRangingMode), value);
+                this.m_RangingMode = (PowerRangingMode)Enum.Parse(typeof(PowerRangingMode), value);
         }
 
         /// <summary>

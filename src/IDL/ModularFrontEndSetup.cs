@@ -216,7 +216,7 @@ namespace Agilent.SAPhysics.PowerRanging
             else if (name == "PeakToAveragePowerRatio")
                 this.m_PeakToAveragePowerRatio = double.Parse(value);
             else if (name == "RangingMode")
-                this.m_RangingMode = (PowerRangingMode)PowerRangingMode.Parse(typeof(PowerRangingMode), value);
+                this.m_RangingMode = (PowerRangingMode)Enum.Parse(typeof(PowerRangingMode), value);
             else if (name == "ExternalAtten")
                 this.m_ExternalAtten = double.Parse(value);
             else if (name == "ExtAmpCorIDs")
