@@ -356,7 +356,6 @@ namespace Agilent.SAPhysics.PowerRanging
             sb.AppendLine("RangingMode=" + RangingMode);
             sb.AppendLine("ExternalAtten=" + ExternalAtten);
 
-            string temp;
             // Write the data out in one line, comma-delimited
             if (this.m_ExtAmpCorIDs == null)
                 sb.AppendLine("ExtAmpCorIDs=");
@@ -365,8 +364,7 @@ namespace Agilent.SAPhysics.PowerRanging
                 sb.Append("ExtAmpCorIDs=");
                 for (int i = 0; i < this.ExtAmpCorIDs.Length; i++)
                 {
-                    temp = (i > 0) ? "," : "";
-                    sb.Append(temp + this.m_ExtAmpCorIDs[i]);
+                    sb.Append(((i > 0) ? "," : "") + this.m_ExtAmpCorIDs[i]);
                 }
 
                 sb.AppendLine("");
