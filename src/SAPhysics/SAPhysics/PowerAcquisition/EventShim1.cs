@@ -18,10 +18,10 @@ namespace Agilent.SAPhysics.PowerAcquisition
         /// <summary>
         /// Constructor
         /// </summary>
-        /// <param name="CompleteEventHandler"></param>
-        private EventShim1(CompleteEventHandler CompleteEventHandler)
+        /// <param name="completeEvent"></param>
+        private EventShim1(CompleteEventHandler completeEvent)
         {
-            m_CompleteEvent += CompleteEventHandler;
+            m_CompleteEvent += completeEvent;
         }
 
         /// <summary>
@@ -47,10 +47,10 @@ namespace Agilent.SAPhysics.PowerAcquisition
         /// <summary>
         /// Constructor
         /// </summary>
-        /// <param name="NewDataEventHandler"></param>
-        private EventShim1(NewDataEventHandler NewDataEventHandler)
+        /// <param name="newDataEvent"></param>
+        private EventShim1(NewDataEventHandler newDataEvent)
         {
-            m_NewDataEvent += NewDataEventHandler;
+            m_NewDataEvent += newDataEvent;
         }
 
         /// <summary>
