@@ -49,8 +49,8 @@ namespace Agilent.SAPhysics.PowerRanging
          m_ElecAttenuationValue = (double)info.GetValue( "AttenuationFrontEndSetup+m_ElecAttenuationValue", typeof( double ) );
          m_MechaAttenuationValue = (double)info.GetValue( "AttenuationFrontEndSetup+m_MechaAttenuationValue", typeof( double ) );
 
-         m_RangingMode = (PowerRanging.PowerRangingMode)info.GetValue( "AttenuationFrontEndSetup+m_RangingMode",
-            typeof( PowerRanging.PowerRangingMode ) );
+         m_RangingMode = (PowerRangingMode)info.GetValue( "AttenuationFrontEndSetup+m_RangingMode",
+            typeof( PowerRangingMode ) );
 
          try
          {
